@@ -53,7 +53,7 @@ namespace DevInterface
                 Array.Copy(Indata, 0, inPageData, 0, 255);
 
                 inByte_Length = viGetMMValue("Byte_Length");
-                GlobeVariable.GBV.Globe.PT.SetVal("Byte_Length", inByte_Length);
+                GlobeVariable.AppState.Globe.Protocol.SetVal("Byte_Length", inByte_Length);
 
                 int inSetVal = 0;
                 int inAdd = 0;
@@ -73,7 +73,7 @@ namespace DevInterface
                         inAdd++;
                     }
 
-                    GlobeVariable.GBV.Globe.PT.SetVal(item, inSetVal);
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(item, inSetVal);
                 }
 
                 //offset 0x65~0x67 (101~103)
@@ -88,7 +88,7 @@ namespace DevInterface
                         inAdd++;
                     }
 
-                    GlobeVariable.GBV.Globe.PT.SetVal(item, inSetVal);
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(item, inSetVal);
                 }
 
                 string strName = "";
@@ -99,7 +99,7 @@ namespace DevInterface
                 for (int i = 0; i < rows.Length; i++)
                 {
                     strName = rows[i][0].ToString();
-                    GlobeVariable.GBV.Globe.PT.SetVal(strName, viGetMMValue(strName));
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(strName, viGetMMValue(strName));
                 }
 
                 strName = "";
@@ -107,7 +107,7 @@ namespace DevInterface
                 for (int i = 0; i < rows.Length; i++)
                 {
                     strName = rows[i][0].ToString();
-                    GlobeVariable.GBV.Globe.PT.SetVal(strName, viGetMMValue(strName));
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(strName, viGetMMValue(strName));
                 }
 
                 strName = "";
@@ -115,7 +115,7 @@ namespace DevInterface
                 for (int i = 0; i < rows.Length; i++)
                 {
                     strName = rows[i][0].ToString();
-                    GlobeVariable.GBV.Globe.PT.SetVal(strName, viGetMMValue(strName));
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(strName, viGetMMValue(strName));
                 }
 
                 strName = "";
@@ -123,17 +123,17 @@ namespace DevInterface
                 for (int i = 0; i < rows.Length; i++)
                 {
                     strName = rows[i][0].ToString();
-                    GlobeVariable.GBV.Globe.PT.SetVal(strName, viGetMMValue(strName));
+                    GlobeVariable.AppState.Globe.Protocol.SetVal(strName, viGetMMValue(strName));
                 }
             }
 
             // The channel counts and node tables are rebuilt even when the page-0 read failed. In
             // that case the counts come from whatever values are already stored.
-            GlobeVariable.GBV.CDC.inAllNodeChannelX = GlobeVariable.GBV.Globe.PT.GetVal("Xchannel_Nu");
-            GlobeVariable.GBV.CDC.inAllNodeChannelY = GlobeVariable.GBV.Globe.PT.GetVal("Ychannel_Nu");
-            GlobeVariable.GBV.CDC.inAllNodeTableOriginal_X_Y = new int[GlobeVariable.GBV.CDC.inAllNodeChannelX, GlobeVariable.GBV.CDC.inAllNodeChannelY];
-            GlobeVariable.GBV.CDC.inAllNodeTableMax_X_Y = new int[GlobeVariable.GBV.CDC.inAllNodeChannelX, GlobeVariable.GBV.CDC.inAllNodeChannelY];
-            GlobeVariable.GBV.CDC.inAllNodeTableMin_X_Y = new int[GlobeVariable.GBV.CDC.inAllNodeChannelX, GlobeVariable.GBV.CDC.inAllNodeChannelY];
+            GlobeVariable.AppState.CdcData.inAllNodeChannelX = GlobeVariable.AppState.Globe.Protocol.GetVal("Xchannel_Nu");
+            GlobeVariable.AppState.CdcData.inAllNodeChannelY = GlobeVariable.AppState.Globe.Protocol.GetVal("Ychannel_Nu");
+            GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y = new int[GlobeVariable.AppState.CdcData.inAllNodeChannelX, GlobeVariable.AppState.CdcData.inAllNodeChannelY];
+            GlobeVariable.AppState.CdcData.inAllNodeTableMax_X_Y = new int[GlobeVariable.AppState.CdcData.inAllNodeChannelX, GlobeVariable.AppState.CdcData.inAllNodeChannelY];
+            GlobeVariable.AppState.CdcData.inAllNodeTableMin_X_Y = new int[GlobeVariable.AppState.CdcData.inAllNodeChannelX, GlobeVariable.AppState.CdcData.inAllNodeChannelY];
 
             return boStatus;
         }
@@ -207,7 +207,7 @@ namespace DevInterface
                 vbWriteData(inAddress, String.Format("0x{0:X2}", PT_MMp_V301.strMMp[inPageIndex].PageNumber));
                 // This fixed 50 ms wait gives the chip time to change pages before it is polled or
                 // read.
-                GlobeVariable.GBV.Globe.HIDHandle.Delay_ms(50);
+                GlobeVariable.AppState.Globe.HIDHandle.Delay_ms(50);
 
                 if (boCheckBusy)
                 {
@@ -258,7 +258,7 @@ namespace DevInterface
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommandOut).ToString();
             // Write command 0x66, followed by the data length and the address, each as low byte
             // then high byte, and then the comma-separated payload bytes.
-            sSendCmdValue[inStep, 1] = GlobeVariable.GBV.Globe.PT.vsCMDString(3, 0x66
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x66
                                                                                , (inDataLength & 0xff)
                                                                                , ((inDataLength & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
@@ -287,7 +287,7 @@ namespace DevInterface
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
             // Read command 0x88 with the length and address as little-endian 16-bit values. The
             // response parser stores each returned byte as MMPData_n.
-            sSendCmdValue[inStep, 1] = GlobeVariable.GBV.Globe.PT.vsCMDString(3, 0x88
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x88
                                                                                , (inReadLenght & 0xff)
                                                                                , ((inReadLenght & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
@@ -309,7 +309,7 @@ namespace DevInterface
             }
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbReceiveResponse).ToString();
             sSendCmdValue[inStep, 1] = String.Format("0x88,2:{0}" + ",3:{1}" + ":"
-                                                         , GlobeVariable.GBV.Globe.PT.vsCMDString(inReadLenght)
+                                                         , GlobeVariable.AppState.Globe.Protocol.vsCMDString(inReadLenght)
                                                          , inParseField);
             inStep++;
 
@@ -319,7 +319,7 @@ namespace DevInterface
             // decode failed, so they may be from an earlier read.
             for (int index = 0; index < inReadLenght; index++)
             {
-                inData[index] = GlobeVariable.GBV.Globe.PT.GetVal(string.Format("MMPData_{0}", index));
+                inData[index] = GlobeVariable.AppState.Globe.Protocol.GetVal(string.Format("MMPData_{0}", index));
             }
             return boStatus;
         }
@@ -339,7 +339,7 @@ namespace DevInterface
             int inReadLenght = 1;
 
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
-            sSendCmdValue[inStep, 1] = GlobeVariable.GBV.Globe.PT.vsCMDString(3, 0x88
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x88
                                                                                , (inReadLenght & 0xff)
                                                                                , ((inReadLenght & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
@@ -360,13 +360,13 @@ namespace DevInterface
             }
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbReceiveResponse).ToString();
             sSendCmdValue[inStep, 1] = String.Format("0x88,2:{0}" + ",3:{1}" + ":"
-                                                        , GlobeVariable.GBV.Globe.PT.vsCMDString(length)
+                                                        , GlobeVariable.AppState.Globe.Protocol.vsCMDString(length)
                                                         , inParseField);
             inStep++;
 
             boStatus &= DecodeScript.vbDecode(inStep, sSendCmdValue, null);
 
-            inData = GlobeVariable.GBV.Globe.PT.GetVal("MMPData_0");
+            inData = GlobeVariable.AppState.Globe.Protocol.GetVal("MMPData_0");
 
             return boStatus;
         }
@@ -392,7 +392,7 @@ namespace DevInterface
             int Start = Environment.TickCount;
             do
             {
-                GlobeVariable.GBV.Globe.HIDHandle.Delay_ms(10);
+                GlobeVariable.AppState.Globe.HIDHandle.Delay_ms(10);
 
                 vbReadData(Convert.ToInt32(rows[0][1]), ref inData);//裝置當前狀態;
                 inData = inData & (Convert.ToInt32(rows[0][2]));
@@ -479,7 +479,7 @@ namespace DevInterface
                 {
                     break;
                 }
-                GlobeVariable.GBV.Globe.HIDHandle.Delay_ms(5);
+                GlobeVariable.AppState.Globe.HIDHandle.Delay_ms(5);
                 inRegTryCount -= 1;
             } while (inRegTryCount > 0);//Time out
 
@@ -510,7 +510,7 @@ namespace DevInterface
                 {
                     break;
                 }
-                GlobeVariable.GBV.Globe.HIDHandle.Delay_ms(1);
+                GlobeVariable.AppState.Globe.HIDHandle.Delay_ms(1);
                 inRegTryCount -= 1;
             } while (inRegTryCount > 0);//Time out
 
@@ -551,8 +551,8 @@ namespace DevInterface
             int inBitLength = 0;
             int inStartIndexX = 0;
             int inStartIndexY = 0;
-            int inLengthX = GlobeVariable.GBV.CDC.inAllNodeChannelX;
-            int inLengthY = GlobeVariable.GBV.CDC.inAllNodeChannelY;
+            int inLengthX = GlobeVariable.AppState.CdcData.inAllNodeChannelX;
+            int inLengthY = GlobeVariable.AppState.CdcData.inAllNodeChannelY;
             int inLengthYCount = 0; //單次計算實際長度
             int inReadLength = 0;
             int[] tempBuffer = new int[_ONE_SHORT_USB_MAX_DATA_];
@@ -560,18 +560,18 @@ namespace DevInterface
             //先全部清成0
             inStartIndexX = 0;
             inStartIndexY = 0;
-            inLengthX = GlobeVariable.GBV.CDC.inAllNodeChannelX;
+            inLengthX = GlobeVariable.AppState.CdcData.inAllNodeChannelX;
 
             // The original table is accumulated with += when bytes are reassembled, so it must
             // start at zero. Max and min start at opposite extremes so that the first real sample
             // replaces them.
-            for (int i = 0; i < GlobeVariable.GBV.CDC.inAllNodeChannelX; i++)
+            for (int i = 0; i < GlobeVariable.AppState.CdcData.inAllNodeChannelX; i++)
             {
-                for (int j = 0; j < GlobeVariable.GBV.CDC.inAllNodeChannelY; j++)
+                for (int j = 0; j < GlobeVariable.AppState.CdcData.inAllNodeChannelY; j++)
                 {
-                    GlobeVariable.GBV.CDC.inAllNodeTableOriginal_X_Y[i, j] = 0;
-                    GlobeVariable.GBV.CDC.inAllNodeTableMax_X_Y[i, j] = -65535;
-                    GlobeVariable.GBV.CDC.inAllNodeTableMin_X_Y[i, j] = 65535; //預設左右
+                    GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[i, j] = 0;
+                    GlobeVariable.AppState.CdcData.inAllNodeTableMax_X_Y[i, j] = -65535;
+                    GlobeVariable.AppState.CdcData.inAllNodeTableMin_X_Y[i, j] = 65535; //預設左右
                 }
             }
             do
@@ -648,7 +648,7 @@ namespace DevInterface
                             // offset (rowIndex * inLengthX + columnIndex) * bytesPerNode within
                             // this chunk. Example: with 2-byte nodes and inLengthX 20, node (3,1)
                             // reads bytes 46 and 47, and byte 47 is shifted left by 8.
-                            GlobeVariable.GBV.CDC.inAllNodeTableOriginal_X_Y[columnIndex, rowIndex + inStartIndexY] += (int)(tempBuffer[+(columnIndex * (inBitLength / 8)) + i + (inLengthX * (inBitLength / 8) * (rowIndex))] << (8 * i));
+                            GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[columnIndex, rowIndex + inStartIndexY] += (int)(tempBuffer[+(columnIndex * (inBitLength / 8)) + i + (inLengthX * (inBitLength / 8) * (rowIndex))] << (8 * i));
                         }
                     }
                 }
@@ -682,23 +682,23 @@ namespace DevInterface
         public virtual int viGetFrequenceScanData(int TXPW_Value)
         {
             bool boFirstData = true;
-            int inBitLength = 0, inStartIndexX = 0, inStartIndexY = 0, inLengthX = GlobeVariable.GBV.CDC.inAllNodeChannelX, inLengthYCount = 0;
+            int inBitLength = 0, inStartIndexX = 0, inStartIndexY = 0, inLengthX = GlobeVariable.AppState.CdcData.inAllNodeChannelX, inLengthYCount = 0;
             int[] tempBuffer = new int[_ONE_SHORT_USB_MAX_DATA_];
             int SlavesNumber = viGetSlavesNumber();
             inFrequenceScanData = new int[SlavesNumber];
 
             inStartIndexX = 0;
             inStartIndexY = 0;
-            inLengthX = GlobeVariable.GBV.CDC.inAllNodeChannelX;
+            inLengthX = GlobeVariable.AppState.CdcData.inAllNodeChannelX;
             this.inTXPW = TXPW_Value;
 
-            for (int i = 0; i < GlobeVariable.GBV.CDC.inAllNodeChannelX; i++)
+            for (int i = 0; i < GlobeVariable.AppState.CdcData.inAllNodeChannelX; i++)
             {
-                for (int j = 0; j < GlobeVariable.GBV.CDC.inAllNodeChannelY; j++)
+                for (int j = 0; j < GlobeVariable.AppState.CdcData.inAllNodeChannelY; j++)
                 {
-                    GlobeVariable.GBV.CDC.inAllNodeTableOriginal_X_Y[i, j] = 0;
-                    GlobeVariable.GBV.CDC.inAllNodeTableMax_X_Y[i, j] = -65535;
-                    GlobeVariable.GBV.CDC.inAllNodeTableMin_X_Y[i, j] = 65535; //預設左右
+                    GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[i, j] = 0;
+                    GlobeVariable.AppState.CdcData.inAllNodeTableMax_X_Y[i, j] = -65535;
+                    GlobeVariable.AppState.CdcData.inAllNodeTableMin_X_Y[i, j] = 65535; //預設左右
                 }
             }
             if (vbSwitchPage(1, true) == false)//委會切換Page
@@ -759,7 +759,7 @@ namespace DevInterface
         {
            // The slave count is taken from the stored MCU_Kernel_Ver_6 value, so vbGetSysInfo must
            // have run first.
-           return GlobeVariable.GBV.Globe.PT.GetVal((PT_MMp_V301.SI.MCU_Kernel_Ver_6).ToString());
+           return GlobeVariable.AppState.Globe.Protocol.GetVal((PT_MMp_V301.SI.MCU_Kernel_Ver_6).ToString());
         }
 
         /// <summary>

@@ -31,6 +31,7 @@ namespace GlobeVariable
                 Offline,
                 USB_ADB,
                 IXBENIXBridge,
+                HIDBridge,
             }
             public enum Status
             {
@@ -217,7 +218,7 @@ namespace GlobeVariable
             public static long loCounter = 0;
 
             //I2C 
-            public static DrariTra.Protocol.PtMmpV301Protocol MmpV301Protocol = new DrariTra.Protocol.PtMmpV301Protocol();
+            public static DrariTra.Protocol.PT_MMp_V301 MmpV301Protocol = new DrariTra.Protocol.PT_MMp_V301();
 
             //Device interface 
             public static DevInterface.HomeTool TPHomeTool = new DevInterface.HomeTool();

@@ -45,14 +45,14 @@ namespace TXPWTool
             // can then only be switched from code.
             m_tctlMain.ItemSize = new Size(0, 1);
             m_tctlMain.SizeMode = TabSizeMode.Fixed;
-            GlobeVariable.GBV.TPStudio.moModeSelected = GlobeVariable.GBV.TPStudio.Mode.IXBENIXBridge;
+            GlobeVariable.AppState.TPStudio.moModeSelected = GlobeVariable.AppState.TPStudio.Mode.IXBENIXBridge;
 
-            GlobeVariable.GBV.Globe.MainFormHandle = this.Handle;
+            GlobeVariable.AppState.Globe.MainFormHandle = this.Handle;
             // The handle is registered for device notifications so that WM_DEVICECHANGE reaches
             // WndProc with the DBT arrival and removal codes.
             DrariTra.UsbNotification.RegisterUsbDeviceNotification(this.Handle);
-            GlobeVariable.GBV.Globe.PT = GlobeVariable.GBV.Globe.MMP_V301;
-            GlobeVariable.GBV.Globe.PT.vfProtocolInit();
+            GlobeVariable.AppState.Globe.Protocol = GlobeVariable.AppState.Globe.MmpV301Protocol;
+            GlobeVariable.AppState.Globe.Protocol.vfProtocolInit();
 
             m_tiPnpAddDevice.Enabled = false;
             m_tiPnpAddDevice.Interval = 1000;
@@ -69,22 +69,22 @@ namespace TXPWTool
             // Enumeration waits until 2 seconds have passed since the last device-change message,
             // so a burst of arrival messages leads to one enumeration. The timer ticks every
             // second until then.
-            if (DateTime.Now.Subtract(GlobeVariable.GBV.Globe.dtPnpTrigerTime).TotalSeconds >= 2)
+            if (DateTime.Now.Subtract(GlobeVariable.AppState.Globe.dtPnpTrigerTime).TotalSeconds >= 2)
             {
                 // The timer disables itself before enumerating, so one arrival triggers at most
                 // one enumeration pass.
                 m_tiPnpAddDevice.Enabled = false;
                 inStatus = 0;
-                inStatus = GlobeVariable.GBV.Globe.HIDHandle.PnPEnumDevice();
+                inStatus = GlobeVariable.AppState.Globe.HIDHandle.PnPEnumDevice();
                 if (inStatus > 0)
                 {
                     // The UI is re-enabled only when more devices are seen than were last counted,
                     // which keeps a repeated arrival from re-running the setup.
-                    if (inStatus > GlobeVariable.GBV.Globe.inIXBENIXDeviceNu)
+                    if (inStatus > GlobeVariable.AppState.Globe.inIXBENIXDeviceNu)
                     {
-                        GlobeVariable.GBV.Globe.inIXBENIXDeviceNu = GlobeVariable.GBV.Globe.HIDHandle.EnumDevice();
-                        GlobeVariable.GBV.TPStudio.Styel = 1;
-                        if (GlobeVariable.GBV.Globe.MMaping.vbGetSysInfo())
+                        GlobeVariable.AppState.Globe.inIXBENIXDeviceNu = GlobeVariable.AppState.Globe.HIDHandle.EnumDevice();
+                        GlobeVariable.AppState.TPStudio.Styel = 1;
+                        if (GlobeVariable.AppState.Globe.MMaping.vbGetSysInfo())
                         {
                             flowLayoutPanel1.Enabled = true;
                             m_gbxTXPWSetting.Enabled = true;
@@ -108,30 +108,30 @@ namespace TXPWTool
         }
         private void OnDevicechange(ref Message m)
         {
-            if (GlobeVariable.GBV.TPStudio.moModeSelected == GlobeVariable.GBV.TPStudio.Mode.HIDBridge ||
-                GlobeVariable.GBV.TPStudio.moModeSelected == GlobeVariable.GBV.TPStudio.Mode.IXBENIXBridge)
+            if (GlobeVariable.AppState.TPStudio.moModeSelected == GlobeVariable.AppState.TPStudio.Mode.HIDBridge ||
+                GlobeVariable.AppState.TPStudio.moModeSelected == GlobeVariable.AppState.TPStudio.Mode.IXBENIXBridge)
             {
                 Console.WriteLine("Device Changed2: " + m.WParam.ToString());
                 String sysMsg = "";
                 int inStatus = 0;
                 // Every device-change message restarts the 2-second quiet window that the tick
                 // handler checks.
-                GlobeVariable.GBV.Globe.dtPnpTrigerTime = System.DateTime.Now;
+                GlobeVariable.AppState.Globe.dtPnpTrigerTime = System.DateTime.Now;
                 switch ((int)m.WParam)
                 {
                     case (int)DBT.DBT_DEVICEREMOVECOMPLETE:
                         sysMsg = String.Format("DbtDeviceremovecomplete :: m.Msg = {0:x} ; m.WParam = {1:x}", m.Msg, m.WParam);
                         // This sleep runs on the UI thread, so the form is blocked for its length.
                         System.Threading.Thread.Sleep(10);   // Wait a little bit to let hid layer finish device removal event processing.
-                        inStatus = GlobeVariable.GBV.Globe.HIDHandle.PnPEnumDevice();
+                        inStatus = GlobeVariable.AppState.Globe.HIDHandle.PnPEnumDevice();
                         // The device is treated as gone when enumeration reports none or a count
                         // that no longer matches the stored one. The stored count is then
                         // refreshed and the sweep controls are disabled.
-                        if (inStatus <= 0 || inStatus > GlobeVariable.GBV.Globe.inIXBENIXDeviceNu)
+                        if (inStatus <= 0 || inStatus > GlobeVariable.AppState.Globe.inIXBENIXDeviceNu)
                         {
                             // Check if the device has be removed or not.
-                            GlobeVariable.GBV.Globe.inIXBENIXDeviceNu = GlobeVariable.GBV.Globe.HIDHandle.EnumDevice();
-                            GlobeVariable.GBV.TPStudio.Styel = 0;
+                            GlobeVariable.AppState.Globe.inIXBENIXDeviceNu = GlobeVariable.AppState.Globe.HIDHandle.EnumDevice();
+                            GlobeVariable.AppState.TPStudio.Styel = 0;
                             flowLayoutPanel1.Enabled = false;
                             m_gbxTXPWSetting.Enabled = false;
                             m_gbxTXPWType.Enabled = false;
@@ -153,11 +153,11 @@ namespace TXPWTool
         private void TXPWTool_Shown(object sender, EventArgs e)
         {
             int inStatus = 0;
-            GlobeVariable.GBV.Globe.inIXBENIXDeviceNu = GlobeVariable.GBV.Globe.HIDHandle.EnumDevice();
-            if (GlobeVariable.GBV.Globe.inIXBENIXDeviceNu > 0)
+            GlobeVariable.AppState.Globe.inIXBENIXDeviceNu = GlobeVariable.AppState.Globe.HIDHandle.EnumDevice();
+            if (GlobeVariable.AppState.Globe.inIXBENIXDeviceNu > 0)
             {
-                GlobeVariable.GBV.TPStudio.Styel = 1;
-                if (GlobeVariable.GBV.Globe.MMaping.vbGetSysInfo())
+                GlobeVariable.AppState.TPStudio.Styel = 1;
+                if (GlobeVariable.AppState.Globe.MMaping.vbGetSysInfo())
                 {
                     flowLayoutPanel1.Enabled = true;
                     m_gbxTXPWSetting.Enabled = true;
@@ -173,7 +173,7 @@ namespace TXPWTool
             }
             else
             {
-                GlobeVariable.GBV.TPStudio.Styel = 0;
+                GlobeVariable.AppState.TPStudio.Styel = 0;
                 flowLayoutPanel1.Enabled = false;
                 m_gbxTXPWSetting.Enabled = false;
                 m_gbxTXPWType.Enabled = false;
@@ -184,7 +184,7 @@ namespace TXPWTool
 
         private void m_btnTXPWStart_Click(object sender, EventArgs e)
         {
-            GlobeVariable.GBV.Globe.MMaping.inRetry_Setting = (int)m_nudRetry.Value;
+            GlobeVariable.AppState.Globe.MMaping.inRetry_Setting = (int)m_nudRetry.Value;
             int inNumOfTXPW = 0;
             // r is only used in frequency scan. It stays 1 in node mode.
             int r = 1;  // for repeat at frequence scan.
@@ -245,7 +245,7 @@ namespace TXPWTool
             boForceStop = false;
             vfSetUIEnableStatus(false);
             m_prgbTXPW.Value = 0;
-            if (!GlobeVariable.GBV.Globe.MMaping.vbGetSysInfo())
+            if (!GlobeVariable.AppState.Globe.MMaping.vbGetSysInfo())
             {
                 MessageBox.Show("Can not get system information.", "TXPW Tool", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 vfSetUIEnableStatus(true);
@@ -261,19 +261,19 @@ namespace TXPWTool
                 // The nine default nodes sit 2 channels in from each edge and at the half points.
                 // For example, X = 108 and Y = 60 give X positions 2, 54 and 106 and Y positions
                 // 2, 30 and 58.
-                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
             }
             else if (m_rbtnFrequenceScan.Checked)
             {
                 m_lblTargeTitle.Text = "All Slaves:";
-                int inSlaveNumb = GlobeVariable.GBV.Globe.MMaping.viGetSlavesNumber();
+                int inSlaveNumb = GlobeVariable.AppState.Globe.MMaping.viGetSlavesNumber();
                 m_lstNode.Items.Clear();
                 for (int i = 0; i < inSlaveNumb; i++)
                 {
@@ -331,11 +331,11 @@ namespace TXPWTool
                 int inStatus = 0;
                 if (m_rbtnTXPWData.Checked)
                 {
-                    inStatus = GlobeVariable.GBV.Globe.MMaping.viGetTXPWData(lstinTXPW[i]);
+                    inStatus = GlobeVariable.AppState.Globe.MMaping.viGetTXPWData(lstinTXPW[i]);
                 }
                 else if (m_rbtnFrequenceScan.Checked)
                 {
-                    inStatus = GlobeVariable.GBV.Globe.MMaping.viGetFrequenceScanData(lstinTXPW[i]);
+                    inStatus = GlobeVariable.AppState.Globe.MMaping.viGetFrequenceScanData(lstinTXPW[i]);
                 }
                 // 522 is the only status this form accepts as a good read. Any other value is cast
                 // to the ErrorCode enum for the message, and the sweep aborts without saving a
@@ -364,7 +364,7 @@ namespace TXPWTool
                             Match match = Regex.Match(lststrNodes[j], strPattern);
                             if (match.Success)
                             {
-                                inTXPWData[j, i] = GlobeVariable.GBV.CDC.inAllNodeTableOriginal_X_Y[Convert.ToInt32(match.Groups[1].ToString()), Convert.ToInt32(match.Groups[2].ToString())];
+                                inTXPWData[j, i] = GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[Convert.ToInt32(match.Groups[1].ToString()), Convert.ToInt32(match.Groups[2].ToString())];
                             }
                         }
                         else if (m_rbtnFrequenceScan.Checked)
@@ -374,14 +374,14 @@ namespace TXPWTool
                             // over all repeats.
                             if (r < m_nudFrequencyScanRepeat.Value)
                             {
-                                if (inTXPWData[j,i] < GlobeVariable.GBV.Globe.MMaping.inFrequenceScanData[j])
+                                if (inTXPWData[j,i] < GlobeVariable.AppState.Globe.MMaping.inFrequenceScanData[j])
                                 {
-                                    inTXPWData[j,i] = GlobeVariable.GBV.Globe.MMaping.inFrequenceScanData[j];
+                                    inTXPWData[j,i] = GlobeVariable.AppState.Globe.MMaping.inFrequenceScanData[j];
                                 }
                             }
                             else
                             {
-                                inTXPWData[j, i] = GlobeVariable.GBV.Globe.MMaping.inFrequenceScanData[j];
+                                inTXPWData[j, i] = GlobeVariable.AppState.Globe.MMaping.inFrequenceScanData[j];
                             }
                         }
                     }
@@ -419,7 +419,7 @@ namespace TXPWTool
             vfSetUIEnableStatus(true);
             // The soft reset runs only after a complete sweep and log save. 518 is the only status
             // treated as success.
-            int inStatus1 = GlobeVariable.GBV.Globe.MMaping.viSoftReset();
+            int inStatus1 = GlobeVariable.AppState.Globe.MMaping.viSoftReset();
             if (inStatus1 != 518)
             {
                 MessageBox.Show("Soft Reset command Failed", "TXPW Tool");
@@ -455,7 +455,7 @@ namespace TXPWTool
                 // The header line has exactly 6 comma-separated fields. The loader rejects any
                 // other count and reads the item count from field 5.
                 _SW.WriteLine(String.Format("Panel X Channel Number, {0}, Panel Y Channel Number, {1}, " + strNumberName + ", {2}",
-                                 GlobeVariable.GBV.CDC.inAllNodeChannelX.ToString(), GlobeVariable.GBV.CDC.inAllNodeChannelY.ToString(), lststrNodes.Count.ToString()));
+                                 GlobeVariable.AppState.CdcData.inAllNodeChannelX.ToString(), GlobeVariable.AppState.CdcData.inAllNodeChannelY.ToString(), lststrNodes.Count.ToString()));
                 if (m_rbtnTXPWData.Checked)
                 {
                     _SW.Write("TXPW");
@@ -711,14 +711,14 @@ namespace TXPWTool
                 m_lblTargeTitle.Text = "Target Node:";
                 m_lstNode.Items.Clear();
                 m_lstNode.Items.Add(String.Format("({0},{1})", 2, 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX / 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, GlobeVariable.GBV.CDC.inAllNodeChannelY / 2));
-                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.GBV.CDC.inAllNodeChannelX - 2, GlobeVariable.GBV.CDC.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX / 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY / 2));
+                m_lstNode.Items.Add(String.Format("({0},{1})", GlobeVariable.AppState.CdcData.inAllNodeChannelX - 2, GlobeVariable.AppState.CdcData.inAllNodeChannelY - 2));
 
                 m_lblStart.Text = "Start TXPW";
                 m_lblStep.Text = "Step";
@@ -738,7 +738,7 @@ namespace TXPWTool
                 m_lblTargeTitle.Text = "All Slaves:";
                 // The slave list is rebuilt from the device count. A count of 0 leaves it empty,
                 // and Start then refuses to run.
-                int inSlaveNumb = GlobeVariable.GBV.Globe.MMaping.viGetSlavesNumber();
+                int inSlaveNumb = GlobeVariable.AppState.Globe.MMaping.viGetSlavesNumber();
                 m_lstNode.Items.Clear();
                 for (int i = 0; i < inSlaveNumb; i++)
                 {

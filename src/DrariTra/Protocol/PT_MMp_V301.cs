@@ -621,7 +621,7 @@ namespace DrariTra.Protocol
             strData[inCMDLen, 0] = 0 + "";
             // The current I2C address from the global settings is placed right after the config
             // key. strSetParameter is appended unchanged as extra bytes.
-            strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config0, GlobeVariable.GBV.Setting.inI2CAddress) + ","
+            strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config0, GlobeVariable.AppState.Setting.inI2CAddress) + ","
                  //1                4 - time period         6 - CLKMode            7- 
                  + vsCMDString(Def.Key_I2C_Config0_B4_V1X, Def.Key_I2C_Config0_B5_V2X, Def.Key_I2C_Config0_B6_CLKMode, Def.Key_I2C_Config0_B7_V4X, 0, 2) + ","
                  + strSetParameter; //7+ add func
@@ -631,7 +631,7 @@ namespace DrariTra.Protocol
         public override void vfSetI2CAddConfig(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
             strData[inCMDLen, 0] = 0 + "";
-            strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config, GlobeVariable.GBV.Setting.inI2CAddress) + ","
+            strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config, GlobeVariable.AppState.Setting.inI2CAddress) + ","
                  //4 - time period         6 - CLKMode            7- 
                  + vsCMDString(Def.Key_I2C_Config0_B4_V1X, Def.Key_I2C_Config0_B5_V2X, Def.Key_I2C_Config0_B6_CLKMode, Def.Key_I2C_Config0_B7_V2X);
 
@@ -785,7 +785,7 @@ namespace DrariTra.Protocol
         {
             // Switches the mass-mapping page to CDC_Setting before building the write; the second
             // argument is passed as false.
-            GlobeVariable.GBV.Globe.MMaping.vbSwitchPage((int)PageNu.CDC_Setting, false);
+            GlobeVariable.AppState.Globe.MMaping.vbSwitchPage((int)PageNu.CDC_Setting, false);
             // 1. Target == 0x02
             // 2. Iteration, INT16U(Low, High)
             // 3. Ux, Uy, INT8U
@@ -797,8 +797,8 @@ namespace DrariTra.Protocol
             // and bytes 0x03,0x00.
             int inReadLength = mc.Count;
             strData[inCMDLen, 0] = 0 + "";
-            strData[inCMDLen, 1] = GlobeVariable.GBV.Globe.PT.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inReadLength), 0x00) + "," +
-                                   GlobeVariable.GBV.Globe.PT.vsCMDString(0x66, inReadLength & 0x000000FF, (inReadLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
+            strData[inCMDLen, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inReadLength), 0x00) + "," +
+                                   GlobeVariable.AppState.Globe.Protocol.vsCMDString(0x66, inReadLength & 0x000000FF, (inReadLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
                                    String.Format("0x{0:X2}", (Convert.ToInt32("2", 16) | 0x80));
             inCMDLen = inCMDLen + 1;
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ILIUSBPro.USB;
-using DrariTra.Engine;
 using GlobeVariable;
 
 
@@ -142,6 +140,15 @@ namespace DrariTra.Protocol
             /// 觸控捲軸數量
             /// </summary>
             TuhKeyScrollmax,
+        }
+
+        /// <summary>
+        /// Report command codes, read from the byte at index 1 of a report.
+        /// </summary>
+        public enum enPtCmd
+        {
+            MP_INT_STATUS = 0xA4,
+            PTINFO_I2C_ERROR = 0xF0,
         }
 
 
@@ -1176,7 +1183,7 @@ namespace DrariTra.Protocol
             // Clearing the shared variable table first means repeated initialisation starts empty.
             // AddVab refuses duplicates, so without this clear, stale values from an earlier run
             // would survive.
-            GBV.Globe.ICMemory.Clear();
+            AppState.Globe.ICMemory.Clear();
 
             // Every Screen and PL enum name is registered with value 0. These names become
             // upper-cased keys in the shared table.
@@ -1193,12 +1200,12 @@ namespace DrariTra.Protocol
             }
 
             // 2177 numbered slots, inICERegistData_0 through inICERegistData_2176, are registered
-            // through GBV.Globe.PT rather than this instance's AddVab.
+            // through AppState.Globe.Protocol rather than this instance's AddVab.
             for (int ip = 0; ip < 2177; ip++)
             {
                 // These slots bypass this instance's AddVab, but they go into a table that
-                // vfProtocolInit has just cleared only if GBV.Globe.PT shares ICMemory.
-                GBV.Globe.PT.AddVab(String.Format("inICERegistData_{0}", ip), 0);
+                // vfProtocolInit has just cleared only if AppState.Globe.Protocol shares ICMemory.
+                AppState.Globe.Protocol.AddVab(String.Format("inICERegistData_{0}", ip), 0);
             }
 
             
@@ -1336,13 +1343,13 @@ namespace DrariTra.Protocol
         {
             // Keys are compared upper-cased, so names differing only in case refer to the same
             // entry. An existing name returns false and keeps its current value.
-            if (GBV.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
+            if (AppState.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
             {
                 // A duplicate is rejected.
                 return false;
             }
             // A new entry always starts at 0.
-            GBV.Globe.ICMemory.Add(strVab.ToUpper(), 0);
+            AppState.Globe.ICMemory.Add(strVab.ToUpper(), 0);
             // This is the result after a successful add.
             return true;
         }
@@ -1350,28 +1357,28 @@ namespace DrariTra.Protocol
         {
             // This behaves the same as the one-argument overload, but a new entry starts at
             // in32Val instead of 0. A duplicate name is left unchanged.
-            if (GBV.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
+            if (AppState.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
             {
                 // A duplicate is rejected.
                 return false;
             }
             // The value is stored unchanged, with no range check.
-            GBV.Globe.ICMemory.Add(strVab.ToUpper(), in32Val);
+            AppState.Globe.ICMemory.Add(strVab.ToUpper(), in32Val);
             // This is the result after a successful add.
             return true;
         }
         public void RemoveVab(String strVab)
         {
             // Removing a name that is absent is silently ignored.
-            if (GBV.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
-                GBV.Globe.ICMemory.Remove(strVab.ToUpper());
+            if (AppState.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
+                AppState.Globe.ICMemory.Remove(strVab.ToUpper());
         }
         public int GetVal(String strVab)
         {
             // An unknown name reads as 0. That looks the same as a stored 0, so callers cannot
             // tell the two apart.
-            if (GBV.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
-                return (int)GBV.Globe.ICMemory[strVab.ToUpper()];
+            if (AppState.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
+                return (int)AppState.Globe.ICMemory[strVab.ToUpper()];
             else
                 return 0;
         }
@@ -1381,10 +1388,10 @@ namespace DrariTra.Protocol
             bool bChkResult = false;
             // Only an existing name is updated. An unknown name is not created, and the method
             // returns false.
-            if (GBV.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
+            if (AppState.Globe.ICMemory.ContainsKey(strVab.ToUpper()))
             {
                 // Any int value is accepted.
-                GBV.Globe.ICMemory[strVab.ToUpper()] = in32Val;
+                AppState.Globe.ICMemory[strVab.ToUpper()] = in32Val;
                 bChkResult = true;
             }
             // The result is false when the name is unknown.
