@@ -1,0 +1,23 @@
+/*
+ * Stand-in for the Windows API calls the program imports, for running under Mono on Linux.
+ * The build compiles this one file into libuser32.dll.so and libkernel32.dll.so beside the exe.
+ * Each call answers as Windows does when nothing happens: PostMessage succeeds, the device
+ * notification handle is non-zero, and TerminateThread fails, so the managed Abort ends the
+ * monitor thread.
+ */
+#include <stdint.h>
+
+int PostMessage(void *hWnd, int msg, void *wParam, void *lParam)
+{
+    return 1;
+}
+
+void *RegisterDeviceNotification(void *recipient, void *notificationFilter, int flags)
+{
+    return (void *)1;
+}
+
+int TerminateThread(int hThread, unsigned int exitCode)
+{
+    return 0;
+}
