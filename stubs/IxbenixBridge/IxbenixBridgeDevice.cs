@@ -179,16 +179,13 @@ namespace IxbenixBridge
 
             if (boWrote(0x00))
             {
-                // Byte 0 of every page is the page register.
+                // Byte 0 of every page is the page register; a page the controller lacks is
+                // not taken.
                 int inNewPage = byRegister[0x00] & 0x7F;
                 byRegister[0x00] = 0;
                 if (inNewPage < m_byPage.Length)
                 {
                     inPage = inNewPage;
-                }
-                else
-                {
-                    vfReplyError(0x66);
                 }
             }
             else if (inPage == 0 && boWrote(0x01) && byRegister[0x01] == 0xAA)
@@ -273,7 +270,7 @@ namespace IxbenixBridge
                         return;
                     }
                     int x = inStartX + inColumn, y = inStartY + inRow;
-                    int inValue = inType == inTypeTXPW ? inDrive * (8 + (x + y) % 8) / 8 + x + y
+                    int inValue = inType == inTypeTXPW ? inDrive * (8 + (x + y) % 8) / 8 + x
                                 : inBytes == 1 ? x + y : (x << 8) | y;
                     vfPutValue(byCapture, inOffset, inValue, inBytes);
                 }

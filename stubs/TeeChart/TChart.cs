@@ -6,6 +6,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 using ZedGraph;
 
 namespace Steema.TeeChart.Drawing
@@ -116,6 +118,9 @@ namespace Steema.TeeChart
         private readonly Shape m_Footer = new Shape(), m_Panel = new Shape(), m_SubFooter = new Shape(), m_SubHeader = new Shape();
         private readonly Header m_Header;
         private readonly SeriesCollection m_Series;
+        private bool m_boBandDrag;
+        private Point m_ptBandStart;
+        private Rectangle m_rcBand = Rectangle.Empty;
 
         public event EventHandler Zoomed;
         public event EventHandler UndoneZoom;
@@ -140,6 +145,46 @@ namespace Steema.TeeChart
         public Shape SubFooter { get { return m_SubFooter; } }
         public Shape SubHeader { get { return m_SubHeader; } }
         public SeriesCollection Series { get { return m_Series; } }
+
+        // ZedGraph draws its zoom band with gdi32's XOR pen, which Mono lacks: while the zoom
+        // button is held the band is drawn here, and ZedGraph sees only the press and release.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            m_boBandDrag = e.Button == MouseButtons.Left && ModifierKeys == Keys.None && GraphPane.Chart.Rect.Contains(e.Location);
+            m_ptBandStart = e.Location;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (m_boBandDrag && e.Button == MouseButtons.Left)
+            {
+                m_rcBand = Rectangle.FromLTRB(Math.Min(m_ptBandStart.X, e.X), Math.Min(m_ptBandStart.Y, e.Y), Math.Max(m_ptBandStart.X, e.X), Math.Max(m_ptBandStart.Y, e.Y));
+                Invalidate();
+                return;
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            m_boBandDrag = false;
+            m_rcBand = Rectangle.Empty;
+            base.OnMouseUp(e);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!m_rcBand.IsEmpty)
+            {
+                using (Pen pen = new Pen(Color.Gray) { DashStyle = DashStyle.Dash })
+                {
+                    e.Graphics.DrawRectangle(pen, m_rcBand);
+                }
+            }
+        }
 
         private void TChart_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
