@@ -17,13 +17,21 @@ namespace Tests
     /// monitor, the device defaults, the variable table, the register tables and the builders.
     /// They run on the program started with the stand-in bridge, whose window stays idle.
     /// </summary>
-    public class LibraryTests
+    public class LibraryTests : IDisposable
     {
         private static MemoryMapping MMaping { get { return AppState.Globe.MMaping; } }
 
         public LibraryTests()
         {
             Start();
+            Assert.True(MMaping.vbGetSysInfo());
+        }
+
+        /// <summary>
+        /// Leaves the variable table holding the system information, as the window expects.
+        /// </summary>
+        public void Dispose()
+        {
             Assert.True(MMaping.vbGetSysInfo());
         }
 

@@ -248,7 +248,9 @@ namespace Tests
             Form dialog = null;
             WaitUntil(() => (dialog = OpenForms().FirstOrDefault(f => f is TXPWTool.SettingNodes && f.Visible)) != null, 10000);
             TextBox nodes = dialog.Controls.OfType<TextBox>().Single();
-            Assert.Equal(strCurrent, dialog.Invoke(new Func<string[]>(() => nodes.Lines)));
+            Func<string[]> dialogNodes = () => ((string)dialog.Invoke(new Func<string>(() => nodes.Text))).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            WaitUntil(() => dialogNodes().Length == strCurrent.Length, 5000);
+            Assert.Equal(strCurrent, dialogNodes());
             dialog.Invoke(new Action(() =>
             {
                 nodes.Text = "(7,3)\r\n(1,9)\r\n";

@@ -37,13 +37,13 @@ namespace TXPWTool
 
         private void SettingNodes_Load(object sender, EventArgs e)
         {
-            m_txtNodes.Lines = lststrNodes.ToArray();
+            m_txtNodes.Text = String.Join(Environment.NewLine, lststrNodes);
         }
 
         private void m_btnOK_Click(object sender, EventArgs e)
         {
             lststrNodes.Clear();
-            foreach (string strLine in m_txtNodes.Lines)
+            foreach (string strLine in m_txtNodes.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (strLine.Trim() != "")
                 {
