@@ -52,7 +52,10 @@ namespace IxbenixBridge
                     boPlugged = value;
                     boOpen = false;
                     m_quReport.Clear();
-                    vfPowerOn();
+                    if (value)
+                    {
+                        vfPowerOn();
+                    }
                     System.Threading.Monitor.PulseAll(obLock);
                 }
             }

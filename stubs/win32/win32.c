@@ -5,8 +5,6 @@
  * notification handle is non-zero, and TerminateThread fails, so the managed Abort ends the
  * monitor thread.
  */
-#include <stdint.h>
-
 int PostMessage(void *hWnd, int msg, void *wParam, void *lParam)
 {
     return 1;
