@@ -194,8 +194,8 @@ namespace DevInterface
             }
             else
             {
-                // The cache is updated before the write, so a failed switch still leaves
-                // inPageIndex set to the new page. Later calls for that page then skip the switch.
+                // The cache is updated before the write, so the busy check polls the new page. A
+                // failed switch sets it back to 99, so the next call for that page writes again.
                 inPageIndex = inPage;
 
                 string Command = "DeviceMode";
@@ -218,6 +218,7 @@ namespace DevInterface
                 {
                     if (!boStatus)
                     {
+                        inPageIndex = 99;
                         return boStatus;
                     }
                 }
@@ -229,6 +230,7 @@ namespace DevInterface
                 if (inPage != inReadValue)
                 {
                     boStatus = false;
+                    inPageIndex = 99;
                 }
 
                 return boStatus;
