@@ -792,14 +792,18 @@ namespace DrariTra.Protocol
             MatchCollection mc;
             Regex r = new Regex(@"0x([0-9a-fA-F]{2})");
             mc = r.Matches(strSetParameter);
-            // Only the number of "0xNN" tokens in the parameter is used. It sets the I2C length (5
-            // + count) and is sent low/high after 0x66. For example, three tokens give length 8
-            // and bytes 0x03,0x00.
-            int inReadLength = mc.Count;
+            // The "0xNN" tokens in the parameter follow the target byte. The write length is the
+            // target plus the tokens; it sets the I2C length (5 + length) and is sent low/high
+            // after 0x66. For example, three tokens give length 9 and bytes 0x04,0x00.
+            int inReadLength = 1 + mc.Count;
             strData[inCMDLen, 0] = 0 + "";
             strData[inCMDLen, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inReadLength), 0x00) + "," +
                                    GlobeVariable.AppState.Globe.Protocol.vsCMDString(0x66, inReadLength & 0x000000FF, (inReadLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
                                    String.Format("0x{0:X2}", (Convert.ToInt32("2", 16) | 0x80));
+            foreach (Match m in mc)
+            {
+                strData[inCMDLen, 1] += String.Format(",0x{0:X2}", Convert.ToInt32(m.Groups[1].Value, 16));
+            }
             inCMDLen = inCMDLen + 1;
         }
 
