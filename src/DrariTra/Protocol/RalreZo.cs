@@ -1275,9 +1275,11 @@ namespace DrariTra.Protocol
                 // division are integer operations, so the fraction is truncated before the final
                 // division by 10.0. For example, Now=1500, 0mA=500, ref=2500, ratio=454 gives
                 // 1000*454/2000 = 227 (integer), then 227/10.0 = 22.7. If the reference equals the
-                // zero point, the integer division throws DivideByZeroException; this overload has
-                // no guard for that.
-                dChkResult = (inCurrent_Now - inCurrent_0mA) * in45Ratio / (inCurrent_45_4mA - inCurrent_0mA) / 10.0;
+                // zero point, the result stays 0, as in the other overload.
+                if (inCurrent_45_4mA != inCurrent_0mA)
+                {
+                    dChkResult = (inCurrent_Now - inCurrent_0mA) * in45Ratio / (inCurrent_45_4mA - inCurrent_0mA) / 10.0;
+                }
 
             }
 
