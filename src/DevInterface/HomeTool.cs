@@ -87,6 +87,8 @@ namespace DevInterface
             byte[] readFeaturee = new byte[64];
             byte[] readEvent = new byte[2177];
 
+            // The native ID lets a stop open a real handle to this thread for TerminateThread.
+            AppState.Globe.inThreadUSBMonitorID = AppDomain.GetCurrentThreadId();
             MyTool.Tool.Save_tmp_Log("ThreadUSBMonitor");
             while (AppState.Globe.inThreadUSBMonitorStatus == true)
             {
@@ -102,7 +104,7 @@ namespace DevInterface
                 readFeaturee[6] = 0;
                 readFeaturee[7] = 0;
                 readFeaturee[8] = 0;
-                if (AppState.Globe.HIDHandle.vbUSBMonitor_ReadData(0, ref readFeaturee))
+                if (AppState.Globe.HIDHandle.vbUSBMonitor_ReadData(inDev, ref readFeaturee))
                 {
                     // When this status report arrives, a longer event read follows. On success its
                     // 2177 bytes replace the report, so the checks and copy below act on the event
@@ -110,7 +112,7 @@ namespace DevInterface
                     if (readFeaturee[1] == (byte)RalreZo.enPtCmd.MP_INT_STATUS)// A4 49 7E 00 00 00 00
                     {
                         readEvent[0] = 5;
-                        if (AppState.Globe.HIDHandle.vbUSBMonitor_GetFeaturee(0, ref readEvent))
+                        if (AppState.Globe.HIDHandle.vbUSBMonitor_GetFeaturee(inDev, ref readEvent))
                         {
                             readFeaturee = new byte[readEvent.Length];
                             Array.Copy(readEvent, 0, readFeaturee, 0, readEvent.Length);
@@ -119,7 +121,7 @@ namespace DevInterface
                     if (readFeaturee[1] == (byte)RalreZo.enPtCmd.PTINFO_I2C_ERROR)// F0 F0 00 00 00  A4 40 49 7E TraceID CMD_Input ERR
                     {
                         MyTool.Tool.Save_tmp_Log("I2C Error : " + USBHID.ByteArrayToString(readFeaturee));    //Debug
-                        AppState.Globe.HIDHandle.vbUSBMonitor_Close(0);
+                        AppState.Globe.HIDHandle.vbUSBMonitor_Close(inDev);
                         // Clearing the run flag ends the loop after this pass; the device is
                         // already closed.
                         AppState.Globe.inThreadUSBMonitorStatus = false;
@@ -146,12 +148,12 @@ namespace DevInterface
                 {
                     // On a failed read the device is closed. It is reopened only while the monitor
                     // is still meant to run, so a stop request is not undone.
-                    AppState.Globe.HIDHandle.vbUSBMonitor_Close(0);
+                    AppState.Globe.HIDHandle.vbUSBMonitor_Close(inDev);
                     AppState.Home.USBDataFlag = 1;
                     AppState.Globe.boDecodeFlag = false;
                     if (AppState.Globe.inThreadUSBMonitorStatus)
                     {
-                        AppState.Globe.HIDHandle.vbUSBMonitor_Init(0);
+                        AppState.Globe.HIDHandle.vbUSBMonitor_Init(inDev);
                     }
                 }
             }
@@ -183,18 +185,26 @@ namespace DevInterface
                     }
                     else
                     {
-                        TerminateThread(AppState.Globe.ThreadUSBMonitor.ManagedThreadId, 0);
+                        IntPtr hThread = OpenThread(0x0001, false, AppState.Globe.inThreadUSBMonitorID); // THREAD_TERMINATE
+                        TerminateThread(hThread, 0);
+                        CloseHandle(hThread);
                         AppState.Globe.ThreadUSBMonitor.Abort();
                     }
                 }
             }
-            // The reference is always dropped, so the next open starts a new thread.
+            // The reference and the thread's ID are always dropped, so the next open starts a new
+            // thread and no later stop opens a thread that has ended.
             AppState.Globe.ThreadUSBMonitor = null;
+            AppState.Globe.inThreadUSBMonitorID = 0;
         }
 
         #region TerminateThread
         [DllImport("kernel32.dll")]
-        private static extern bool TerminateThread(int hThread, uint dwExitCode);
+        private static extern bool TerminateThread(IntPtr hThread, uint dwExitCode);
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr OpenThread(int dwDesiredAccess, bool bInheritHandle, int dwThreadId);
+        [DllImport("kernel32.dll")]
+        private static extern bool CloseHandle(IntPtr hObject);
         #endregion
     }
 }

@@ -198,6 +198,7 @@ namespace GlobeVariable
             public static System.Threading.Mutex mutAsyncBuf = new System.Threading.Mutex();
             public static bool inThreadUSBMonitorStatus = false;
             public static System.Threading.Thread ThreadUSBMonitor = null;
+            public static int inThreadUSBMonitorID = 0;
             public static SortedList ICMemory = new SortedList();
 
             public static DrariTra.Protocol.RalreZo Protocol = new DrariTra.Protocol.RalreZo();

@@ -2,8 +2,8 @@
  * Stand-in for the Windows API calls the program imports, for running under Mono on Linux.
  * The build compiles this one file into libuser32.dll.so and libkernel32.dll.so beside the exe.
  * Each call answers as Windows does when nothing happens: PostMessage succeeds, the device
- * notification handle is non-zero, and TerminateThread fails, so the managed Abort ends the
- * monitor thread.
+ * notification handle is non-zero, OpenThread gives no handle, and TerminateThread and
+ * CloseHandle fail, so the managed Abort ends the monitor thread.
  */
 int PostMessage(void *hWnd, int msg, void *wParam, void *lParam)
 {
@@ -15,7 +15,17 @@ void *RegisterDeviceNotification(void *recipient, void *notificationFilter, int 
     return (void *)1;
 }
 
-int TerminateThread(int hThread, unsigned int exitCode)
+void *OpenThread(int desiredAccess, int inheritHandle, int threadId)
+{
+    return 0;
+}
+
+int TerminateThread(void *hThread, unsigned int exitCode)
+{
+    return 0;
+}
+
+int CloseHandle(void *hObject)
 {
     return 0;
 }

@@ -68,6 +68,8 @@ namespace DevInterface.Ixbenix2325
             byte[] readFeaturee = new byte[64];
             byte[] readEvent = new byte[2177];
 
+            // The native ID lets a stop open a real handle to this thread for TerminateThread.
+            AppState.Globe.inThreadUSBMonitorID = AppDomain.GetCurrentThreadId();
             MyTool.Tool.Save_tmp_Log("ThreadUSBMonitor");
             while (AppState.Globe.inThreadUSBMonitorStatus == true)
             {
@@ -81,14 +83,14 @@ namespace DevInterface.Ixbenix2325
                 readFeaturee[6] = 0;
                 readFeaturee[7] = 0;
                 readFeaturee[8] = 0;
-                if (AppState.Globe.HIDHandle.vbUSBMonitor_ReadData(0, ref readFeaturee))
+                if (AppState.Globe.HIDHandle.vbUSBMonitor_ReadData(inDev, ref readFeaturee))
                 {
                     // Same event-read step as the base: a successful 2177-byte read replaces the
                     // 64-byte report.
                     if (readFeaturee[1] == (byte)RalreZo.enPtCmd.MP_INT_STATUS)// A4 49 7E 00 00 00 00
                     {
                         readEvent[0] = 5;
-                        if (AppState.Globe.HIDHandle.vbUSBMonitor_GetFeaturee(0, ref readEvent))
+                        if (AppState.Globe.HIDHandle.vbUSBMonitor_GetFeaturee(inDev, ref readEvent))
                         {
                             readFeaturee = new byte[readEvent.Length];
                             Array.Copy(readEvent, 0, readFeaturee, 0, readEvent.Length);
@@ -97,7 +99,7 @@ namespace DevInterface.Ixbenix2325
                     if (readFeaturee[1] == (byte)RalreZo.enPtCmd.PTINFO_I2C_ERROR)// F0 F0 00 00 00  A4 40 49 7E TraceID CMD_Input ERR
                     {
                         MyTool.Tool.Save_tmp_Log("I2C Error : " + USBHID.ByteArrayToString(readFeaturee));    //Debug
-                        AppState.Globe.HIDHandle.vbUSBMonitor_Close(0);
+                        AppState.Globe.HIDHandle.vbUSBMonitor_Close(inDev);
                         AppState.Globe.inThreadUSBMonitorStatus = false;
 
                         Tool.PostMessage(AppState.Globe.MainFormHandle, AppState.Globe.WM_I2CError, Marshal.StringToHGlobalAuto("I2C Error !!"), IntPtr.Zero);
@@ -118,12 +120,12 @@ namespace DevInterface.Ixbenix2325
                 {
                     // Reopens only while the run flag is still set, so a stop that comes during a
                     // failed read is not undone.
-                    AppState.Globe.HIDHandle.vbUSBMonitor_Close(0);
+                    AppState.Globe.HIDHandle.vbUSBMonitor_Close(inDev);
                     AppState.Home.USBDataFlag = 1;
                     AppState.Globe.boDecodeFlag = false;
                     if (AppState.Globe.inThreadUSBMonitorStatus)
                     {
-                        AppState.Globe.HIDHandle.vbUSBMonitor_Init(0);
+                        AppState.Globe.HIDHandle.vbUSBMonitor_Init(inDev);
                     }
                 }
             }
