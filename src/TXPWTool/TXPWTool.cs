@@ -127,7 +127,7 @@ namespace TXPWTool
                         // The device is treated as gone when enumeration reports none or a count
                         // that no longer matches the stored one. The stored count is then
                         // refreshed and the sweep controls are disabled.
-                        if (inStatus <= 0 || inStatus > GlobeVariable.AppState.Globe.inIXBENIXDeviceNu)
+                        if (inStatus <= 0 || inStatus != GlobeVariable.AppState.Globe.inIXBENIXDeviceNu)
                         {
                             // Check if the device has be removed or not.
                             GlobeVariable.AppState.Globe.inIXBENIXDeviceNu = GlobeVariable.AppState.Globe.HIDHandle.EnumDevice();
