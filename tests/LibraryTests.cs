@@ -97,6 +97,8 @@ namespace Tests
             Assert.True(MMaping.vbCheckBusy());
             // PositionReport has a table, but the controller has no such page.
             Assert.False(MMaping.vbSwitchPage((int)PT_MMp_V301.Page.PositionReport, false));
+            // The failed page is not cached: asking again writes and fails again.
+            Assert.False(MMaping.vbSwitchPage((int)PT_MMp_V301.Page.PositionReport, false));
             Assert.True(MMaping.vbSwitchPage(0, true));
         }
 
@@ -176,6 +178,20 @@ namespace Tests
                 AppState.TPStudio.moModeSelected = AppState.TPStudio.Mode.IXBENIXBridge;
                 tool.vfOpenReadMonitor(0);
                 Assert.Null(AppState.Globe.ThreadUSBMonitor);
+
+                // A monitor on device 1, which is missing, keeps reading device 1 and leaves device 0 closed.
+                foreach (HomeTool toolOnDevice1 in new[] { tool, new Ixbenix2325HomeTool() })
+                {
+                    AppState.TPStudio.moModeSelected = AppState.TPStudio.Mode.Bridge;
+                    Bridge.EnumDevice();
+                    Assert.True(AppState.Globe.HIDHandle.vbUSBMonitor_WriteData(0, Report(0x88, 1, 0x0B)));
+                    toolOnDevice1.vfOpenReadMonitor(1);
+                    thMonitor = AppState.Globe.ThreadUSBMonitor;
+                    Thread.Sleep(300);
+                    Assert.False(AppState.Globe.HIDHandle.vbUSBMonitor_WriteData(0, Report(0x88, 1, 0x0B)));
+                    toolOnDevice1.vfStopReadMonitor();
+                    Assert.True(thMonitor.Join(5000));
+                }
             }
             finally
             {
@@ -237,7 +253,7 @@ namespace Tests
                 "2|0x02,2:0x04,3:inBrgVer0,4;inBrgVer1,5;inBrgVer2,6;inBrgVer3,7:",
                 "0|0x03,0xA1,0x06,0x00,0x2C,0x01",
                 "0|0x03,0xA1,0x0E,0x01,0xE4,0x0C",
-                "0|0x03,0xA3,0x08,0x00,0x66,0x03,0x00,0x0A,0x00,0x82",
+                "0|0x03,0xA3,0x09,0x00,0x66,0x04,0x00,0x0A,0x00,0x82,0x01,0x02,0x03",
                 "0|0x03,0xA1,0x09,0xFE",
                 "6|20",
             }, Enumerable.Range(0, inLen).Select(i => sRows[i, 0] + "|" + sRows[i, 1]));
@@ -254,6 +270,8 @@ namespace Tests
             byReply[4] = 0x90; byReply[5] = 0x01;    // 400, below the zero point
             Assert.Equal(0, pt.vdDecodeCurrent(byReply));
             byReply[3] = 0x09;
+            Assert.Equal(0, pt.vdDecodeCurrent(byReply));
+            byReply[3] = 0x08; byReply[8] = 0xF4; byReply[9] = 0x01;    // reference at the zero point
             Assert.Equal(0, pt.vdDecodeCurrent(byReply));
 
             Assert.Equal(22.7, pt.vdDecodeCurrent(900, 100, 1700, 454), 6);
