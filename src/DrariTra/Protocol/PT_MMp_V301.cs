@@ -347,7 +347,7 @@ namespace DrariTra.Protocol
                 dr[(int)Column.Address] = Enum.Parse(typeof(SI), sName);
                 // 0xFF is the default bit mask, meaning the whole byte. Fields that share a byte
                 // have their mask narrowed below.
-                dr[(int)Column.Bites] = (int)0xFF;   //Define in switch.
+                dr[(int)Column.Bites] = 0xFF;   //Define in switch.
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.SystemInfo].dtMMpTable.Rows.Add(dr);
             }
@@ -428,7 +428,7 @@ namespace DrariTra.Protocol
                 dr = strMMp[(int)Page.CDC_Setting].dtMMpTable.NewRow();
                 dr[(int)Column.Name] = sName;
                 dr[(int)Column.Address] = Enum.Parse(typeof(CS), sName);
-                dr[(int)Column.Bites] = (int)0xFF;   //Define in switch.
+                dr[(int)Column.Bites] = 0xFF;   //Define in switch.
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows.Add(dr);
             }
@@ -461,7 +461,7 @@ namespace DrariTra.Protocol
                 dr = strMMp[(int)Page.CDC_Data].dtMMpTable.NewRow();
                 dr[(int)Column.Name] = sName;
                 dr[(int)Column.Address] = Enum.Parse(typeof(CD), sName);
-                dr[(int)Column.Bites] = (int)0xFF;   //Define in switch.
+                dr[(int)Column.Bites] = 0xFF;   //Define in switch.
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.CDC_Data].dtMMpTable.Rows.Add(dr);
             }
@@ -489,7 +489,7 @@ namespace DrariTra.Protocol
                 dr = strMMp[(int)Page.PositionReport].dtMMpTable.NewRow();
                 dr[(int)Column.Name] = sName;
                 dr[(int)Column.Address] = Enum.Parse(typeof(PR), sName);
-                dr[(int)Column.Bites] = (int)0xFF;   //Define in switch.
+                dr[(int)Column.Bites] = 0xFF;   //Define in switch.
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.PositionReport].dtMMpTable.Rows.Add(dr);
             }
@@ -599,26 +599,26 @@ namespace DrariTra.Protocol
         /// </summary>
         public override void vfI2CSlave_En(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2CSlave_en);
             inCMDLen = inCMDLen + 1;
-            // A type-6 step with "200" follows the enable step; the same type is used with "1" and
-            // "3" after the mode writes below.
-            strData[inCMDLen, 0] = 6 + "";
+            // An inDelay step of 200 ms follows the enable step; the same step, of 1 and 3 ms,
+            // follows the mode writes below.
+            strData[inCMDLen, 0] = ((int)ScriptName.inDelay).ToString();
             strData[inCMDLen, 1] = "200";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfI2CSlave_Dis(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2CSlave_dis);
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfSetI2CAddConfig0(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // The current I2C address from the global settings is placed right after the config
             // key. strSetParameter is appended unchanged as extra bytes.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config0, GlobeVariable.AppState.Setting.inI2CAddress) + ","
@@ -630,7 +630,7 @@ namespace DrariTra.Protocol
 
         public override void vfSetI2CAddConfig(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_I2C_Config, GlobeVariable.AppState.Setting.inI2CAddress) + ","
                  //4 - time period         6 - CLKMode            7- 
                  + vsCMDString(Def.Key_I2C_Config0_B4_V1X, Def.Key_I2C_Config0_B5_V2X, Def.Key_I2C_Config0_B6_CLKMode, Def.Key_I2C_Config0_B7_V2X);
@@ -640,7 +640,7 @@ namespace DrariTra.Protocol
 
         public override void vfSetI2CTimeConfig(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // The parameter is parsed as an unsigned number and sent low byte first, as two hex
             // bytes. For example, "300" gives 0x2C,0x01. Bits above 16 are dropped, and a
             // non-numeric parameter throws.
@@ -658,7 +658,7 @@ namespace DrariTra.Protocol
             int driverOutput = Convert.ToInt32(match.Groups[1].ToString());
             int deviceVcc = Convert.ToInt32(match.Groups[2].ToString());
 
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // Vcc is sent as two bytes, low first. For example, "1,3300" gives driverOutput 1,
             // then 0xE4,0x0C.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_IO_Power, driverOutput, deviceVcc & 0x000000FF, (deviceVcc & 0x0000FF00) >> 8);
@@ -667,7 +667,7 @@ namespace DrariTra.Protocol
 
         public override void vfSetSMBHz(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // strSetParameter is concatenated straight after the command with no separator, so the
             // caller supplies any leading comma.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Write, Def.Key_SMB_Frequency) + strSetParameter;
@@ -676,10 +676,10 @@ namespace DrariTra.Protocol
 
         public override void vfGetBridgeVersion(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_Bridge_Read, Def.Key_Bridge_Version);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             // The step-2 text maps bytes of the reply to variables as "name,offset;". Here reply
             // offsets 4..7 fill inBrgVer0..3, which vfProtocol_Project registers.
             strData[inCMDLen, 1] = vsCMDString_Q(Def.Key_Bridge_Version, 2, 4, 3) + "inBrgVer0,4;inBrgVer1,5;inBrgVer2,6;inBrgVer3,7:";
@@ -688,10 +688,10 @@ namespace DrariTra.Protocol
 
         public override void vfGetPanelInfo(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x01, 0x0A, Def.I2CCMD_PanelInformation);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             // Reply offsets 4..12 are mapped to panel-information variables. These names must
             // exist among the registered variables, presumably via the PL or Screen enum loops.
             strData[inCMDLen, 1] = vsCMDString_Q(Def.I2CCMD_PanelInformation, 2, 10, 3) + "inPLInfXmax_Lo,4;inPLInfXmax_Hi,5;inPLInfYmax_Lo,6;inPLInfYmax_Hi,7;inPLInfXchannel_Nu,8;inPLInfYchannel_Nu,9;inPLInfMax_Point,10;inPLInfTuhKeychaNu,11;inPLInfTuhKeyScrollmaxLo,12;";
@@ -700,83 +700,83 @@ namespace DrariTra.Protocol
 
         public override void vfGetFirmwareVersion(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x01, 0x04, Def.I2CCMD_FWVersion);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(Def.I2CCMD_FWVersion, 2, 4, 3) + "inFWVer0,4;inFWVer1,5;inFWVer2,6;inFWVer3,7:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfGetProtocolVersion(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x01, 0x03, Def.I2CCMD_ProtocolVersion);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(Def.I2CCMD_ProtocolVersion, 2, 3, 3) + "inProtocolVer0,4;inProtocolVer1,5;inProtocolVer2,6:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfGetKernelVersion(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x01, 0x05, Def.I2CCMD_MCUKernelVersion);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(Def.I2CCMD_MCUKernelVersion, 2, 5, 3) + "inKenlVer0,4;inKenlVer1,5;inKenlVer2,6;inKenlVer3,7;inKenlVer4,8:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfIGetI2CCMD_SystemBusy(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             // This issues the register-read form (0x88 with page-relative address 0) and not the
             // 0x80 system-busy command. The byte read holds both busy (0x80) and device mode
             // (0x7F).
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 5, 1) + "," + vsCMDString(0x88, 1, 0, 0, 0);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(0x88, 2, 1, 3) + "inSystemBusy,4:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfGetDeviceMode(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x01, 0x01, Def.I2CCMD_BL_AP_ModeCheck);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(Def.I2CCMD_BL_AP_ModeCheck, 2, 1, 3) + "inAPMode,4:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfGetCDCDataBitLenght(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 1 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQuery).ToString();
             // This uses the same register-read form as the busy check, but reads CDC_Setting
             // address 11, (int)CS.CDCDataBitLength. The result goes into the variable of the same
             // name.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 5, 1) + "," + vsCMDString(0x88, 1, 0, (int)CS.CDCDataBitLength, 0);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 2 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBQueryRespons).ToString();
             strData[inCMDLen, 1] = vsCMDString_Q(0x88, 2, 1, 3) + CS.CDCDataBitLength.ToString() + ",4:";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfSetTPTestMode_En(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x02, 0x00, Def.I2CCMDWr_TPTestMode, Def.Key_TPTestMode_En);
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 6 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inDelay).ToString();
             strData[inCMDLen, 1] = "1";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfSetTPTestMode_Dis(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x02, 0x00, Def.I2CCMDWr_TPTestMode, Def.Key_TPTestMode_Dis);
             inCMDLen = inCMDLen + 1;
         }
@@ -796,10 +796,10 @@ namespace DrariTra.Protocol
             // target plus the tokens; it sets the I2C length (5 + length) and is sent low/high
             // after 0x66. For example, three tokens give length 9 and bytes 0x04,0x00.
             int inReadLength = 1 + mc.Count;
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inReadLength), 0x00) + "," +
                                    GlobeVariable.AppState.Globe.Protocol.vsCMDString(0x66, inReadLength & 0x000000FF, (inReadLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
-                                   String.Format("0x{0:X2}", (Convert.ToInt32("2", 16) | 0x80));
+                                   String.Format("0x{0:X2}", 0x02 | 0x80);
             foreach (Match m in mc)
             {
                 strData[inCMDLen, 1] += String.Format(",0x{0:X2}", Convert.ToInt32(m.Groups[1].Value, 16));
@@ -809,32 +809,32 @@ namespace DrariTra.Protocol
 
         public override void vfSetProtocolMode(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // The protocol mode value comes from strSetParameter, appended after a comma.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, 0x02, 0x00, Def.I2CCMDWr_ProtocolMode) + "," + strSetParameter;
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 6 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inDelay).ToString();
             strData[inCMDLen, 1] = "3";
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfEngineerMode_En(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.USBCMD_EngineerMode, Def.Key_EngineerMode_En);
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfEngineerMode_Dis(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.USBCMD_EngineerMode, Def.Key_EngineerMode_Dis);
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfTestMode_En(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             // The USB test-mode command reuses the TP test-mode keys; their values (0x01/0x00) are
             // the same as the USB test-mode keys.
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.USBCMD_TestMode, Def.Key_TPTestMode_En);
@@ -843,19 +843,19 @@ namespace DrariTra.Protocol
 
         public override void vfTestMode_Dis(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            strData[inCMDLen, 0] = 0 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
             strData[inCMDLen, 1] = vsCMDString(Def.USBID_Vendor, Def.USBCMD_TestMode, Def.Key_TPTestMode_Dis);
             inCMDLen = inCMDLen + 1;
         }
 
         public override void vfStartPainting(ref int inCMDLen, ref string[,] strData, string strSetParameter)
         {
-            // Painting is two steps: a type-3 step with an empty payload, then a type-4 step
-            // carrying the caller's parameter.
-            strData[inCMDLen, 0] = 3 + "";
+            // Painting is two steps: an inReadThread_En step with an empty payload, then an
+            // inDecodeMode step carrying the caller's parameter.
+            strData[inCMDLen, 0] = ((int)ScriptName.inReadThread_En).ToString();
             strData[inCMDLen, 1] = "";
             inCMDLen = inCMDLen + 1;
-            strData[inCMDLen, 0] = 4 + "";
+            strData[inCMDLen, 0] = ((int)ScriptName.inDecodeMode).ToString();
             strData[inCMDLen, 1] = strSetParameter;
             inCMDLen = inCMDLen + 1;
         }
