@@ -39,7 +39,7 @@ namespace DevInterface
                 inPageData[i] = 0xff;//初始化 全部為0xff
             }
 
-            if (!vbSwitchPage(0, false))
+            if (!vbSwitchPage((int)PT_MMp_V301.Page.SystemInfo, false))
             {
                 boStatus = false;
             }
@@ -468,7 +468,7 @@ namespace DevInterface
                 {
                     bufCDCSetup[8] = (byte)((0x80 | (int)cdcType) & 0xff); //Not First
                 }
-                vbWriteData(0x02, String.Join(",", Array.ConvertAll(bufCDCSetup, x => string.Format("0x{0:X2}", x))));
+                vbWriteData((int)PT_MMp_V301.CS.Channel_X_L, String.Join(",", Array.ConvertAll(bufCDCSetup, x => string.Format("0x{0:X2}", x))));
             }
 
 
@@ -518,7 +518,7 @@ namespace DevInterface
 
             // If the busy wait ran out, register 0x0B is still read without any error. The return
             // value is the bit width on success and GET_INPUT_ERROR on failure.
-            if (vbReadData(0x0B, ref inBitLength))
+            if (vbReadData((int)PT_MMp_V301.CS.CDCDataBitLength, ref inBitLength))
             {
                 return inBitLength;
             }
@@ -581,7 +581,7 @@ namespace DevInterface
                 // The setup and bit-length registers are on page 1 and the measured data is on
                 // page 2. Each chunk therefore switches 1, then 2, and back to 1 for the next
                 // setup.
-                if (vbSwitchPage(0x01, true) == false)//委會切換Page
+                if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Setting, true) == false)//委會切換Page
                 {
                     return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
                 }
@@ -621,12 +621,12 @@ namespace DevInterface
                 }
 
 
-                if (vbSwitchPage(0x02, true) == false)//委會切換Page
+                if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Data, true) == false)//委會切換Page
                 {
                     return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
                 }
 
-                if (vbReadData(0x01, inReadLength, ref tempBuffer) == false)//單次讀取多項值
+                if (vbReadData((int)PT_MMp_V301.CD.Data, inReadLength, ref tempBuffer) == false)//單次讀取多項值
                 {
                     return (int)ErrorCode.GET_INPUT_ERROR;//Error_GetInput;
                 }
@@ -650,7 +650,7 @@ namespace DevInterface
                             // offset (rowIndex * inLengthX + columnIndex) * bytesPerNode within
                             // this chunk. Example: with 2-byte nodes and inLengthX 20, node (3,1)
                             // reads bytes 46 and 47, and byte 47 is shifted left by 8.
-                            GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[columnIndex, rowIndex + inStartIndexY] += (int)(tempBuffer[+(columnIndex * (inBitLength / 8)) + i + (inLengthX * (inBitLength / 8) * (rowIndex))] << (8 * i));
+                            GlobeVariable.AppState.CdcData.inAllNodeTableOriginal_X_Y[columnIndex, rowIndex + inStartIndexY] += tempBuffer[(columnIndex * (inBitLength / 8)) + i + (inLengthX * (inBitLength / 8) * (rowIndex))] << (8 * i);
                         }
                     }
                 }
@@ -663,7 +663,7 @@ namespace DevInterface
 
             } while (inLengthY > 0);
 
-            if (vbSwitchPage(0x01, true) == false)//委會切換Page
+            if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Setting, true) == false)//委會切換Page
             {
                 return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
             }
@@ -703,7 +703,7 @@ namespace DevInterface
                     GlobeVariable.AppState.CdcData.inAllNodeTableMin_X_Y[i, j] = 65535; //預設左右
                 }
             }
-            if (vbSwitchPage(1, true) == false)//委會切換Page
+            if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Setting, true) == false)//委會切換Page
             {
                 return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
             }
@@ -721,14 +721,14 @@ namespace DevInterface
             }
 
             boFirstData = false;
-            if (vbSwitchPage(2, true) == false)//委會切換Page
+            if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Data, true) == false)//委會切換Page
             {
                 return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
             }
 
             // A frequency scan reads one value per slave, not a full node table. The read length
             // is the slave count times the bytes per value.
-            if (vbReadData(1, SlavesNumber * (inBitLength / 8), ref tempBuffer) == false)//單次讀取多項值
+            if (vbReadData((int)PT_MMp_V301.CD.Data, SlavesNumber * (inBitLength / 8), ref tempBuffer) == false)//單次讀取多項值
             {
                 return (int)ErrorCode.GET_INPUT_ERROR;//Error_GetInput;
             }
@@ -739,11 +739,11 @@ namespace DevInterface
                 {
                     // Values are summed into inFrequenceScanData. This works only because the
                     // array is newly allocated, and so zeroed, on every call.
-                    inFrequenceScanData[j] += (int)(tempBuffer[i + (j * (inBitLength / 8))] << (8 * i));
+                    inFrequenceScanData[j] += tempBuffer[i + (j * (inBitLength / 8))] << (8 * i);
                 }
             }
 
-            if (vbSwitchPage(1, true) == false)//委會切換Page
+            if (vbSwitchPage((int)PT_MMp_V301.Page.CDC_Setting, true) == false)//委會切換Page
             {
                 return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
             }
@@ -761,7 +761,7 @@ namespace DevInterface
         {
            // The slave count is taken from the stored MCU_Kernel_Ver_6 value, so vbGetSysInfo must
            // have run first.
-           return GlobeVariable.AppState.Globe.Protocol.GetVal((PT_MMp_V301.SI.MCU_Kernel_Ver_6).ToString());
+           return GlobeVariable.AppState.Globe.Protocol.GetVal(PT_MMp_V301.SI.MCU_Kernel_Ver_6.ToString());
         }
 
         /// <summary>
@@ -770,7 +770,7 @@ namespace DevInterface
         /// <returns></returns>
         public virtual int viSoftReset()
         {
-            if (vbSwitchPage(0x00, false) == false)//委會切換Page
+            if (vbSwitchPage((int)PT_MMp_V301.Page.SystemInfo, false) == false)//委會切換Page
             {
                 return (int)ErrorCode.SWITCH_PAGE_FAIL;//Error_SwitchPAGE;
             }
@@ -778,7 +778,7 @@ namespace DevInterface
 
             // Writing 0xAA to page-0 register 0x01 requests the software reset. Only the write
             // result is checked.
-            if (vbWriteData(0x01, "0xAA") == false)
+            if (vbWriteData((int)PT_MMp_V301.SI.Command_Key, "0xAA") == false)
             {
                 return (int)ErrorCode.WRITE_ADDRESS_DATA_ERROR;//Error_WriteAddressData
             }
