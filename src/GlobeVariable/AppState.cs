@@ -304,7 +304,7 @@ namespace GlobeVariable
                 {
                     if (strCLKName == "")
                     {
-                        return (byte)0;
+                        return 0;
                     }
                     else
                     {

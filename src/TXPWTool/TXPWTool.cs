@@ -325,7 +325,7 @@ namespace TXPWTool
                 {
                     // The title recomputes the frequency from the index instead of from lstinTXPW.
                     // With start 24 and step 5, index 2 shows 24 + 2 × 5 / 10 = 25 kHz.
-                    this.Text = String.Format("TXPW Tool, Processing Frequency Value: {0} kHz", (m_nudFrequencyScanStart.Value + (decimal)i * m_nudFrequencyScanStep.Value / 10));
+                    this.Text = String.Format("TXPW Tool, Processing Frequency Value: {0} kHz", (m_nudFrequencyScanStart.Value + i * m_nudFrequencyScanStep.Value / 10));
                 }
 
                 int inStatus = 0;
@@ -337,12 +337,12 @@ namespace TXPWTool
                 {
                     inStatus = GlobeVariable.AppState.Globe.MMaping.viGetFrequenceScanData(lstinTXPW[i]);
                 }
-                // 522 is the only status this form accepts as a good read. Any other value is cast
-                // to the ErrorCode enum for the message, and the sweep aborts without saving a
-                // log.
-                if (inStatus != 522)
+                // GET_INPUT_SUCCESS is the only status this form accepts as a good read. Any other
+                // value is cast to the ErrorCode enum for the message, and the sweep aborts without
+                // saving a log.
+                if (inStatus != (int)DevInterface.MemoryMapping.ErrorCode.GET_INPUT_SUCCESS)
                 {
-                    MessageBox.Show("Get Data Failed.\nGet Error: " + (DevInterface.MemoryMapping.ErrorCode)Enum.ToObject(typeof(DevInterface.MemoryMapping.ErrorCode), inStatus) + String.Format("\nTXPW Value: {0}", lstinTXPW[i]), "TXPW Tool");
+                    MessageBox.Show("Get Data Failed.\nGet Error: " + (DevInterface.MemoryMapping.ErrorCode)inStatus + String.Format("\nTXPW Value: {0}", lstinTXPW[i]), "TXPW Tool");
                     vfSetUIEnableStatus(true);
                     return;
                 }
@@ -417,10 +417,10 @@ namespace TXPWTool
             vfSaveTXPWLog();
 
             vfSetUIEnableStatus(true);
-            // The soft reset runs only after a complete sweep and log save. 518 is the only status
-            // treated as success.
+            // The soft reset runs only after a complete sweep and log save.
+            // WRITE_ADDRESS_DATA_SUCCESS is the only status treated as success.
             int inStatus1 = GlobeVariable.AppState.Globe.MMaping.viSoftReset();
-            if (inStatus1 != 518)
+            if (inStatus1 != (int)DevInterface.MemoryMapping.ErrorCode.WRITE_ADDRESS_DATA_SUCCESS)
             {
                 MessageBox.Show("Soft Reset command Failed", "TXPW Tool");
                 return;
@@ -490,7 +490,7 @@ namespace TXPWTool
                     {
                         // The first column in frequency mode is recomputed as start + i × step /
                         // 10 kHz, the same way the title bar computes it.
-                        _SW.Write(String.Format("{0}", m_nudFrequencyScanStart.Value + (decimal)i * m_nudFrequencyScanStep.Value / 10));
+                        _SW.Write(String.Format("{0}", m_nudFrequencyScanStart.Value + i * m_nudFrequencyScanStep.Value / 10));
                     }
                     for (int j = 0; j < lststrNodes.Count; j++)
                     {
