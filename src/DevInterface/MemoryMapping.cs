@@ -284,7 +284,7 @@ namespace DevInterface
             bool boStatus = true;
             int inStep = 0;
             string[,] sSendCmdValue = new string[20, 2];
-            string inParseField = "";//挑出分析欲存Master的變數
+            string strParseField = "";//挑出分析欲存Master的變數
 
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
             // Read command 0x88 with the length and address as little-endian 16-bit values. The
@@ -302,17 +302,17 @@ namespace DevInterface
             {
                 if ((inReadLenght - index) > 1)
                 {
-                    inParseField += String.Format("MMPData_{0},{1:d};", index, index);
+                    strParseField += String.Format("MMPData_{0},{1:d};", index, index);
                 }
                 else
                 {
-                    inParseField += String.Format("MMPData_{0},{1:d}", index, index);
+                    strParseField += String.Format("MMPData_{0},{1:d}", index, index);
                 }
             }
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbReceiveResponse).ToString();
             sSendCmdValue[inStep, 1] = String.Format("0x88,2:{0}" + ",3:{1}" + ":"
                                                          , GlobeVariable.AppState.Globe.Protocol.vsCMDString(inReadLenght)
-                                                         , inParseField);
+                                                         , strParseField);
             inStep++;
 
             boStatus &= DecodeScript.vbDecode(inStep, sSendCmdValue, null);
@@ -337,7 +337,7 @@ namespace DevInterface
             bool boStatus = true;
             int inStep = 0;
             string[,] sSendCmdValue = new string[20, 2];
-            string inParseField = "";//挑出分析欲存Master的變數
+            string strParseField = "";//挑出分析欲存Master的變數
             int inReadLenght = 1;
 
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
@@ -353,17 +353,17 @@ namespace DevInterface
             {
                 if ((length - index) > 1)
                 {
-                    inParseField += String.Format("MMPData_{0},{1:d};", index, index);
+                    strParseField += String.Format("MMPData_{0},{1:d};", index, index);
                 }
                 else
                 {
-                    inParseField += String.Format("MMPData_{0},{1:d}", index, index);
+                    strParseField += String.Format("MMPData_{0},{1:d}", index, index);
                 }
             }
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbReceiveResponse).ToString();
             sSendCmdValue[inStep, 1] = String.Format("0x88,2:{0}" + ",3:{1}" + ":"
                                                         , GlobeVariable.AppState.Globe.Protocol.vsCMDString(length)
-                                                        , inParseField);
+                                                        , strParseField);
             inStep++;
 
             boStatus &= DecodeScript.vbDecode(inStep, sSendCmdValue, null);

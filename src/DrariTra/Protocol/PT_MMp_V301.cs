@@ -354,63 +354,63 @@ namespace DrariTra.Protocol
             // FindIndex over Enum.GetNames gives the row index, because the rows were added in
             // exactly that name order. Renaming an enum member makes this return -1, and the Rows
             // indexer then throws.
-            int KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("BusyStatus"));
+            int KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("BusyStatus"));
             // BusyStatus and DeviceMode share address 0: bit 7 (0x80) is the busy flag and the low
             // 7 bits (0x7F) are the mode. AP_Mode and Byte_Length split address 2 the same way.
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
             // The returned description is discarded; the call has no effect on the table.
             Tool.GetEnumDescription(SI.BusyStatus);
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("DeviceMode"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("AP_Mode"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("Byte_Length"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("DeviceMode"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("AP_Mode"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("Byte_Length"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
             // Address 39 carries four one-bit flags: pressure 0x01, self-cap 0x02, tuning 0x04, TX
             // power 0x08.
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("ReportPressure"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x01;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("SelfCapSupport"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x02;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("TuningSupport"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x04;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("TXPWSupport"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x08;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("ReportPressure"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x01;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("SelfCapSupport"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x02;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("TuningSupport"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x04;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("TXPWSupport"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x08;
             // Each byte from 42 to 49 packs two slave error codes, the odd-numbered slave in the
             // low nibble (0x0F) and the even-numbered one in the high nibble (0xF0). For example,
             // 0x3A at 42 means slave 1 = 0xA and slave 2 = 0x3.
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No1_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No2_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No3_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No4_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No5_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No6_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No7_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No8_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No9_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No10_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No11_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No12_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No13_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No14_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No15_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x0F;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No16_Slave_MCU_Error_Code"));
-            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No1_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No2_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No3_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No4_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No5_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No6_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No7_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No8_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No9_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No10_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No11_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No12_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No13_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No14_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No15_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x0F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(SI)), s => s.Equals("No16_Slave_MCU_Error_Code"));
+            strMMp[(int)Page.SystemInfo].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0xF0;
 
             //Page1 =========
             strMMp[(int)Page.CDC_Setting].PageName = Page.CDC_Setting.ToString();
@@ -432,18 +432,18 @@ namespace DrariTra.Protocol
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows.Add(dr);
             }
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("BusyStatus"));
-            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("DeviceMode"));
-            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("BusyStatus"));
+            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("DeviceMode"));
+            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
             // Address 10 of CDC_Setting is split three ways: trigger bit 0x80, finish-read bit
             // 0x40 and a six-bit test method 0x3F.
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Trigger_Flag"));
-            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Finish_Read_Flag"));
-            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x40;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Test_Method"));
-            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x3F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Trigger_Flag"));
+            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Finish_Read_Flag"));
+            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x40;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CS)), s => s.Equals("Test_Method"));
+            strMMp[(int)Page.CDC_Setting].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x3F;
 
             //Page2 =========
             strMMp[(int)Page.CDC_Data].PageName = Page.CDC_Data.ToString();
@@ -465,10 +465,10 @@ namespace DrariTra.Protocol
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.CDC_Data].dtMMpTable.Rows.Add(dr);
             }
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CD)), s => s.Equals("BusyStatus"));
-            strMMp[(int)Page.CDC_Data].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(CD)), s => s.Equals("DeviceMode"));
-            strMMp[(int)Page.CDC_Data].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CD)), s => s.Equals("BusyStatus"));
+            strMMp[(int)Page.CDC_Data].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(CD)), s => s.Equals("DeviceMode"));
+            strMMp[(int)Page.CDC_Data].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
 
             //Page3 =========
             //Nothing
@@ -493,15 +493,15 @@ namespace DrariTra.Protocol
                 dr[(int)Column.Data] = 0;
                 strMMp[(int)Page.PositionReport].dtMMpTable.Rows.Add(dr);
             }
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("BusyStatus"));
-            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("DeviceMode"));
-            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("BusyStatus"));
+            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("DeviceMode"));
+            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
             // At address 7, bit 7 is the touch flag and the low 7 bits are the touch ID.
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("TouchFlag"));
-            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x80;
-            KeyWordAddress = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("Touch_ID"));
-            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordAddress][(int)Column.Bites] = 0x7F;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("TouchFlag"));
+            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x80;
+            KeyWordRow = Array.FindIndex(Enum.GetNames(typeof(PR)), s => s.Equals("Touch_ID"));
+            strMMp[(int)Page.PositionReport].dtMMpTable.Rows[KeyWordRow][(int)Column.Bites] = 0x7F;
 
             //Page5 =========
             //Nothing
@@ -795,10 +795,10 @@ namespace DrariTra.Protocol
             // The "0xNN" tokens in the parameter follow the target byte. The write length is the
             // target plus the tokens; it sets the I2C length (5 + length) and is sent low/high
             // after 0x66. For example, three tokens give length 9 and bytes 0x04,0x00.
-            int inReadLength = 1 + mc.Count;
+            int inWriteLength = 1 + mc.Count;
             strData[inCMDLen, 0] = ((int)ScriptName.inUSBWriteOnly).ToString();
-            strData[inCMDLen, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inReadLength), 0x00) + "," +
-                                   GlobeVariable.AppState.Globe.Protocol.vsCMDString(0x66, inReadLength & 0x000000FF, (inReadLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
+            strData[inCMDLen, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(Def.USBID_Vendor, Def.CMD_I2C_CMD, (0x05 + inWriteLength), 0x00) + "," +
+                                   GlobeVariable.AppState.Globe.Protocol.vsCMDString(0x66, inWriteLength & 0x000000FF, (inWriteLength & 0x0000FF00) >> 8, 0x0A, 0x00) + "," +
                                    String.Format("0x{0:X2}", 0x02 | 0x80);
             foreach (Match m in mc)
             {
