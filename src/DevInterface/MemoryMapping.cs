@@ -260,7 +260,7 @@ namespace DevInterface
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommandOut).ToString();
             // Write command 0x66, followed by the data length and the address, each as low byte
             // then high byte, and then the comma-separated payload bytes.
-            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x66
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(GlobeVariable.AppState.Globe.Protocol.Def.USBID_Vendor, 0x66
                                                                                , (inDataLength & 0xff)
                                                                                , ((inDataLength & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
@@ -289,7 +289,7 @@ namespace DevInterface
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
             // Read command 0x88 with the length and address as little-endian 16-bit values. The
             // response parser stores each returned byte as MMPData_n.
-            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x88
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(GlobeVariable.AppState.Globe.Protocol.Def.USBID_Vendor, 0x88
                                                                                , (inReadLenght & 0xff)
                                                                                , ((inReadLenght & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
@@ -341,7 +341,7 @@ namespace DevInterface
             int inReadLenght = 1;
 
             sSendCmdValue[inStep, 0] = ((int)DecodeScript.DecoFunc_List.vbSendCommand).ToString();
-            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(3, 0x88
+            sSendCmdValue[inStep, 1] = GlobeVariable.AppState.Globe.Protocol.vsCMDString(GlobeVariable.AppState.Globe.Protocol.Def.USBID_Vendor, 0x88
                                                                                , (inReadLenght & 0xff)
                                                                                , ((inReadLenght & 0xff00) >> 8)
                                                                                , (inAdd & 0xff)
